@@ -81,8 +81,8 @@ namespace AttractionAL
 			tmpShape = BoardClass.randomSeed.Next(0, 6);
 			if (tmpShape != 0)	//null
 			{
-				// Next's upper bound is exclusive, so letters run A..Y and a..y.
-				tmpDesignation = (char)(BoardClass.randomSeed.Next(2) == 1 ? (ushort)BoardClass.randomSeed.Next(65, 90) : (ushort)BoardClass.randomSeed.Next(97, 122));
+				// Next's upper bound is exclusive, so 91 and 123 let letters run A..Z and a..z.
+				tmpDesignation = (char)(BoardClass.randomSeed.Next(2) == 1 ? (ushort)BoardClass.randomSeed.Next(65, 91) : (ushort)BoardClass.randomSeed.Next(97, 123));
 				tmpColor = (Theme.memberColors)BoardClass.randomSeed.Next(0, 10);
 			}
 

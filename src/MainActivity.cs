@@ -140,6 +140,7 @@ namespace AttractionAL
 
 		private void _chronReset()
 		{
+			FindViewById<Chronometer>(Resource.Id.chronometer1).Base = SystemClock.ElapsedRealtime();
 		}
 
 		/// <summary>

@@ -251,7 +251,7 @@ namespace AttractionAL
 		{
 			
 			// aapt resource value: 0x7f040000
-			public const int RendezVous4 = 2130968576;
+			public const int chumbajamba = 2130968576;
 			
 			static Raw()
 			{

@@ -18,6 +18,14 @@ namespace AttractionAL
 	[Activity (Label = "Attraction AL", MainLauncher = false, Icon = "@drawable/ic_menu_computerchip")]
 	public class Settings_Class : Activity
 	{
+		protected override void OnCreate (Bundle bundle)
+		{
+			base.OnCreate (bundle);
+
+			SetContentView (Resource.Layout.settings_screen);
+			FindViewById<Button> (Resource.Id.about_Button).Click += abBtn_Click;
+		}
+
 		/// <summary>
 		/// Event handler signature lets it be attached to a button click.
 		/// </summary>
