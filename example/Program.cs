@@ -27,7 +27,7 @@ while ((line = Console.ReadLine()) != null)
 	}
 	Activity front = Device.Front;
 	Console.WriteLine($"{front.GetType().Name}: \"{front.Title}\"");
-	foreach (View view in Device.Views.Where(view => view.Id != 0))
+	foreach (View view in Device.Views.Where(view => view.Id != View.NoId))
 	{
 		string text = view is TextView textView ? $" \"{textView.Text}\"" : "";
 		Console.WriteLine($"  {view.GetType().Name} {app.Resources.GetResourceEntryName(view.Id)}{text} {(view.Enabled ? "enabled" : "disabled")}");

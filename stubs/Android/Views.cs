@@ -37,8 +37,10 @@ namespace Android.Views
 
 		public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
 
+		public const int NoId = -1;
+
 		public Context Context { get; }
-		public int Id { get; set; }
+		public int Id { get; set; } = NoId;
 		public bool Enabled { get; set; } = true;
 		public bool IsDirty { get; private set; } = true;
 
