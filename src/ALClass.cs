@@ -20,7 +20,7 @@ namespace AttractionAL
 		private object thisContinueLock = new object();
 		public static Context mainContext;
 		public int sightrange = 8;
-		private bool _continue;
+		private volatile bool _continue;
 
 		public class viewRange
 		{
@@ -488,7 +488,6 @@ namespace AttractionAL
 		{
 			int alTries = 0;
 			((MainActivity)mainContext).chronToggle();
-			setActive(true);
 			((MainActivity)mainContext).updateRunning();
 			try
 			{

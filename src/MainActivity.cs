@@ -81,12 +81,13 @@ namespace AttractionAL
 				FindViewById<Button>(Resource.Id.btnStartStop).SetText(Resource.String.btnStopping);
 				BoardClass.mainAL.setActive(false);
 			}
-			else
+			else if (_ALThread == null || !_ALThread.IsAlive)
 			{
 				chronReset();
-				// A new thread per start; isActive is false only after a prior run has finished or
-				// been asked to stop.
+				// A new thread per start, once a prior run has finished; it is marked active here,
+				// before it starts, so a stop tapped at once is not lost.
 				_ALThread = new Thread(new ThreadStart(BoardClass.mainAL.mainLoop));
+				BoardClass.mainAL.setActive(true);
 				_ALThread.Start();
 			}
 			FindViewById<BoardView>(Resource.Id.board_canvas).Invalidate();

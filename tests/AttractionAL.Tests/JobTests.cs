@@ -107,6 +107,14 @@ namespace AttractionAL.Tests
 			cellMember[] after = BoardClass.maingrid.Cast<cellMember>().ToArray();
 			Assert.NotEqual(before, after);
 			Assert.True(before.ToHashSet().SetEquals(after));
+
+			// A second tap at once stops the run it started; a tap while stopping starts no other run.
+			Device.Tap(Resource.Id.btnStartStop);
+			Device.Tap(Resource.Id.btnStartStop);
+			Assert.Equal("Stopping", StartStop.Text);
+			Device.Tap(Resource.Id.btnStartStop);
+			Assert.True(PumpUntil(() => StartStop.Text == "Go"));
+			Assert.False(BoardClass.mainAL.isActive());
 		}
 
 		[Fact]
