@@ -206,10 +206,6 @@ namespace AttractionAL
 		/// </summary>
 		public viewRange getViewRange(int x, int y)
 		{
-			int rngTop = sightrange - sightrange;
-			int rngLeft = sightrange - sightrange;
-			int rngRight = sightrange - sightrange;
-			int rngBottom = sightrange - sightrange;
 			point tmpPointA = new point();
 			point tmpPointB = new point();
 			viewRange tmpView = new viewRange();

@@ -45,7 +45,6 @@ namespace AttractionAL
 			// Integer division, so e.g. a 470 px board gives 23 px cells and unused space on the
 			// far edges.
 			memberSize = boardsize / BoardClass.gridSize;
-			Paint myPaint = new Paint();
 			for (int i = 0; i < BoardClass.gridSize; i++)
 			{
 				for (int j = 0; j < BoardClass.gridSize; j++)

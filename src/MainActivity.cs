@@ -68,7 +68,6 @@ namespace AttractionAL
 
 		protected void btnShowAbout()
 		{
-			Intent aintent = new Intent(this, typeof(About_Screen));
 			this.StartActivity(typeof(About_Screen));
 		}
 
