@@ -54,7 +54,7 @@ namespace AttractionAL
 			ALClass.mainContext = this;
 			BoardClass.mainAL = mainAL;
 			//Generate a grid for Main Activity
-			BoardClass.buildGrid(20);
+			BoardClass.buildGrid(BoardClass.gridSize);
 
 
 			FindViewById<ImageView>(Resource.Id.settingsIcon).Click += (e, i) => btnShowAbout();
@@ -97,7 +97,7 @@ namespace AttractionAL
 			// Regeneration is refused while the worker runs, as it reads the grid throughout.
 			if (!BoardClass.mainAL.isActive())
 			{
-				BoardClass.buildGrid(20);
+				BoardClass.buildGrid(BoardClass.gridSize);
 				FindViewById<BoardView>(Resource.Id.board_canvas).Invalidate();
 			}
 		}
