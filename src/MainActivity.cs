@@ -169,8 +169,7 @@ namespace AttractionAL
 		{
 			lock (thisChronLock)
 			{
-				Action witem = _chronToggle;
-				base.RunOnUiThread(witem);
+				base.RunOnUiThread(_chronToggle);
 			}
 		}
 
@@ -178,8 +177,7 @@ namespace AttractionAL
 		{
 			lock (thisChronLock)
 			{
-				Action witem = _chronReset;
-				base.RunOnUiThread(witem);
+				base.RunOnUiThread(_chronReset);
 			}
 		}
 
@@ -187,8 +185,7 @@ namespace AttractionAL
 		{
 			lock (thisRefreshLock)
 			{
-				Action witem = _redraw;
-				base.RunOnUiThread(witem);
+				base.RunOnUiThread(_redraw);
 			}
 		}
 
@@ -196,8 +193,7 @@ namespace AttractionAL
 		{
 			lock (thisUpdateRunningLock)
 			{
-				Action item = _updateRunning;
-				base.RunOnUiThread(item);
+				base.RunOnUiThread(_updateRunning);
 			}
 		}
 
@@ -205,8 +201,7 @@ namespace AttractionAL
 		{
 			lock (thisUpdateStoppedLock)
 			{
-				Action item = _updateStopped;
-				base.RunOnUiThread(item);
+				base.RunOnUiThread(_updateStopped);
 			}
 		}
 
