@@ -28,7 +28,7 @@ namespace AttractionAL
 	{
 		public shapes shape;
 		public Theme.memberColors color;
-		public char designation = (char)'a';
+		public char designation = 'a';
 
 		public cellMember(shapes newShape, char newDesignation, Theme.memberColors newColor)
 		{

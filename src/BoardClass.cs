@@ -82,7 +82,7 @@ namespace AttractionAL
 			if (tmpShape != 0)	//null
 			{
 				// Next's upper bound is exclusive, so 91 and 123 let letters run A..Z and a..z.
-				tmpDesignation = (char)(BoardClass.randomSeed.Next(2) == 1 ? (ushort)BoardClass.randomSeed.Next(65, 91) : (ushort)BoardClass.randomSeed.Next(97, 123));
+				tmpDesignation = (char)(BoardClass.randomSeed.Next(2) == 1 ? BoardClass.randomSeed.Next(65, 91) : BoardClass.randomSeed.Next(97, 123));
 				tmpColor = (Theme.memberColors)BoardClass.randomSeed.Next(0, 10);
 			}
 

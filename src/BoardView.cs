@@ -61,7 +61,7 @@ namespace AttractionAL
 			int triPos = memberSize / 3;
 			int midpoint = memberSize / 2;
 			int radius = midpoint;
-			int pnt = (int)((float)memberSize * 0.1);
+			int pnt = (int)(memberSize * 0.1);
 			Rect textRect = new Rect();
 
 			cellMember drawMember = BoardClass.getGridMember(x, y);
@@ -93,7 +93,7 @@ namespace AttractionAL
 			_canvas.DrawRect(Rectangle, myPaint);
 
 			myPaint.Color = Theme.getRGB(drawMember.color);
-			myPaint.TextSize = (float)((int)((float)memberSize * 0.9));
+			myPaint.TextSize = (int)(memberSize * 0.9);
 			myPaint.SetTypeface(Android.Graphics.Typeface.Default);
 			myPaint.GetTextBounds(TempChar, 0, 1, textRect);
 			switch (drawMember.shape)
