@@ -155,7 +155,7 @@ namespace AttractionAL
 				default:
 					// Any value outside the enum, including the 255 of a max member, scores as
 					// black.
-					retColor = new Color(0, 0, 0);
+					retColor = Color.Black;
 					break;
 			}
 			return retColor;
